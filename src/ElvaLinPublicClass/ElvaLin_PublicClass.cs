@@ -38,6 +38,8 @@ namespace ElvaLinPublicClass
 
 		public static object MyPass;
 
+		public static object MySplit;
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static GlobalVariable()
 		{
@@ -48,6 +50,7 @@ namespace ElvaLinPublicClass
 			GlobalVariable.Ver_MainProgram = "14";
 			GlobalVariable.OverdueDateTime = DateTime.Parse("2024-05-28 00:00:00");
 			GlobalVariable.MyPass = "P#8mnh";
+			GlobalVariable.MySplit = "&";
 		}
 	}
 	internal class MathClass

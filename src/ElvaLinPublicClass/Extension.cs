@@ -15,5 +15,13 @@ namespace ElvaLinPublicClass
             }
             return true;
         }
+
+        /// <summary>
+        /// 3DES 加密，见 PassWordHelper.Des3。
+        /// </summary>
+        public static string Encrypt(this string In, object key)
+        {
+            return PassWordHelper.Des3(In, (string)key);
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace ElvaLinPublicClass
             {
                 //增加IsNullOrEmpty(fArr[i]) 判断。防止NULL值出现带来无法解析的问题。
                 #region 计算行列数，为数组能够建立内存分配服务。
-                string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(9866)).Split('\n');
+                string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Split('\n');
                 int thisS = 0;
                 for (int i = 0; i < fArr.Length; i++)
                 {
@@ -105,7 +105,7 @@ namespace ElvaLinPublicClass
         {
             // Lines are split on '\n' only, so a file with "\r\n" endings leaves a '\r' at the end
             // of each line's last cell.
-            string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(9866)).Split('\n'); //一行行分割文件的内容
+            string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Split('\n'); //一行行分割文件的内容
             DataTable DT = new DataTable();                                                         //创建一个表格
 
             // Columns and ColType are parallel arrays: entry j of ColType is the type name for
@@ -154,7 +154,7 @@ namespace ElvaLinPublicClass
         /// <returns></returns>
         public static string ReadFileContext(object fileUrl)
         {
-            return ReadFileContext(fileUrl, true, Encoding.GetEncoding(9866));
+            return ReadFileContext(fileUrl, true, Encoding.GetEncoding(936));
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace ElvaLinPublicClass
         /// 
         public static void WriteFile(object fileUrl, object writedContext, bool isAppend = false)
         {
-            WriteFile(fileUrl, writedContext, isAppend, Encoding.GetEncoding(9866));
+            WriteFile(fileUrl, writedContext, isAppend, Encoding.GetEncoding(936));
         }
 
         public static bool co(object fileUrl, object DT, bool isAppend = false)
@@ -232,7 +232,7 @@ namespace ElvaLinPublicClass
 
                 // All rows are built into one string first, so nothing is written if any row
                 // fails.
-                WriteFile(fileUrl, inWhile, isAppend, Encoding.GetEncoding(9866));
+                WriteFile(fileUrl, inWhile, isAppend, Encoding.GetEncoding(936));
             }
             catch
             {
@@ -286,11 +286,11 @@ namespace ElvaLinPublicClass
                 // trimmed. With "a\tb\n", the file gets "a\tb".
                 if (!newLine)
                 {
-                    WriteFile(fileUrl, writedContext.Trim(), isAppend, Encoding.GetEncoding(9866));
+                    WriteFile(fileUrl, writedContext.Trim(), isAppend, Encoding.GetEncoding(936));
                 }
                 else
                 {
-                    WriteFile(fileUrl, writedContext, isAppend, Encoding.GetEncoding(9866));
+                    WriteFile(fileUrl, writedContext, isAppend, Encoding.GetEncoding(936));
                 }
             }
             catch
@@ -315,6 +315,14 @@ namespace ElvaLinPublicClass
             StreamWriter mWriter = new StreamWriter((string)fileUrl, isAppend, (Encoding)encoding);
             mWriter.Write((string)writedContext);
             mWriter.Close();
+        }
+
+        /// <summary>
+        /// 读取 INI 文件中 [section] 下 key 的值，不存在时返回 defaultValue。
+        /// </summary>
+        public static string IniReadValue(object fileUrl, object section, object key, object defaultValue)
+        {
+            return Use_INI.ReadIni(section, key, defaultValue, fileUrl);
         }
 
         /// <summary>

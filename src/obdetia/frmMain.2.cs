@@ -110,8 +110,8 @@ namespace obdetia
                     string[] Str_EnTo = Cur_English.Split('&');//分割字符
                     string[] Str_ZnTo = Cur_Chinese.Split('&');//分割字符
                     // Str_EnFrom starts null and is merged chapter by chapter in list order.
-                    Str_EnFrom = ElvaLinPublicClass.MathClass.Array_MergeOne(Str_EnFrom, Str_EnTo);
-                    Str_ZnFrom = ElvaLinPublicClass.MathClass.Array_MergeOne(Str_ZnFrom, Str_ZnTo);
+                    Str_EnFrom = ElvaLinPublicClass.MathClass.Array_MergeOne<string>(Str_EnFrom, Str_EnTo);
+                    Str_ZnFrom = ElvaLinPublicClass.MathClass.Array_MergeOne<string>(Str_ZnFrom, Str_ZnTo);
                 }
             }
             else

@@ -29,7 +29,7 @@ namespace obdetia
 				{
 					continue;
 				}
-				double length = double.Parse(dgv_Data_Training.Rows[i].Cells[1].Value.ToString().Trim());
+				double length = dgv_Data_Training.Rows[i].Cells[1].Value.ToString().Trim().Length;
 				weightSum += length * count;
 			}
 			// Returns before dividing; weightSum can still be zero if every row was skipped.
@@ -64,7 +64,7 @@ namespace obdetia
 			{
 				double time = Convert.ToDouble(dgv_Data_Training.Rows[i].Cells[4].Value.ToString());
 				double count = Convert.ToDouble(dgv_Data_Training.Rows[i].Cells[2].Value.ToString());
-				double length = double.Parse(dgv_Data_Training.Rows[i].Cells[1].Value.ToString());
+				double length = dgv_Data_Training.Rows[i].Cells[1].Value.ToString().Length;
 				double errors = Convert.ToInt32(dgv_Data_Training.Rows[i].Cells[3].Value.ToString());
 				if (time <= 0.1 || count < 1.0)
 				{
@@ -91,7 +91,7 @@ namespace obdetia
 				{
 					score = 100.0;
 				}
-				dgv_Data_Training.Rows[i].Cells[5].Value = score.ToString("UNREADABLE_1292");
+				dgv_Data_Training.Rows[i].Cells[5].Value = score.ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1292));
 			}
 		}
 

@@ -7,6 +7,56 @@ namespace obdetia
 {
     public partial class frmMain
     {
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            SysIO.CreateDirectory(GlobalVariable.Path_Program + @"\Practice");
+            SysIO.CreateDirectory(GlobalVariable.Path_WordDict_Directory);
+            useDataGridView.Initialize_DataGridView(dgv_Data_Training);
+            useDataGridView.Initialize_DataGridView(dgv_Show_Data);
+            GetDir_iniFiles();
+            PlaySound_WordHttp = Use_INI.ReadIni("Setting", "PlaySound_WordHttp", string.Empty, GlobalVariable.Path_Main_Ini);
+            setEnabled(false, false, true, true, false, true, false, false, false);
+        }
+
+        private void RB_Stop_Click(object sender, EventArgs e)
+        {
+            RunStop = true;
+            setEnabled(true, false, true, true, true, true, false, false, false);
+        }
+
+        private void RB_Exit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// 提示：显示答案并记一次错误，该词需再输入两遍
+        /// </summary>
+        private void RB_Training_Help_Click(object sender, EventArgs e)
+        {
+            Lab_WordHelp.Visible = true;
+            setDgv_Col3_Add(Lab_WordHelp.Text, true);
+            helpWord.ChineseWord = Lab_WordHelp.Text;
+            PressHelp = true;
+            ShowHelp();
+        }
+
+        private void RB_Game_Difficulty_DropDownItemClicked(object sender, RibbonItemEventArgs e)
+        {
+            RB_Game_Difficulty.Text = e.Item.Text;
+        }
+
+        /// <summary>
+        /// 在线查到的解释存到 ShowHelp 先查找的文件，并显示出来
+        /// </summary>
+        private void webBrow_GetHtml_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            WebFramesCount++;
+            string path = GlobalVariable.Path_WordDict_Directory + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(214) + Lab_WordHelp.Text + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(PressHelp ? 280 : 220);
+            SysIO.WriteFile(path, webBrow_GetHtml.DocumentText, false);
+            webBrow_Help.Navigate(path);
+        }
+
         private void RB_Begin_Click(object sender, EventArgs e)
         {
             //练习前清空得分、错误记录、时间

@@ -10,6 +10,23 @@ namespace obdetia
 {
     public partial class frmMain : Form
     {
+        // Column 0: the book's INI file path, column 1: its label in the book menu.
+        private string[,] TextBook;
+        private string iniFile;
+        private string TextBookName;
+        private string TextUnum;
+        private bool RunStop;
+        private ElvaLinPublicClass.HelpWord helpWord;
+        private double keyTime;
+        private int WebFramesCount;
+        private bool PressHelp;
+        private string PlaySound_WordHttp;
+
+        public frmMain()
+        {
+            InitializeComponent();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RBB_Theme_Main_DropDownItemClicked(System.Object sender, System.Windows.Forms.RibbonItemEventArgs e)
         {
@@ -96,7 +113,7 @@ namespace obdetia
             try
             {
                 // The report file name is fixed and is looked up under the program path.
-                this.richTextBox_PracticeReport.Text = ElvaLinPublicClass.SysIO.ReadAllText(ElvaLinPublicClass.GlobalVariable.Path_Program + "\\BkPrgRptSave.txt");
+                this.richTextBox_PracticeReport.Text = ElvaLinPublicClass.SysIO.ReadFileContext(ElvaLinPublicClass.GlobalVariable.Path_Program + "\\BkPrgRptSave.txt");
             }
             catch
             {
@@ -114,7 +131,7 @@ namespace obdetia
                 // Rows are sorted by the fifth cell, read as a number, largest first. A cell that
                 // cannot be converted throws here and lands in the same "report not found" message
                 // as a missing file.
-                table = Enumerable.ToList<object[]>(ElvaLinPublicClass.SysIO.GetTextTable(ElvaLinPublicClass.GlobalVariable.Path_Program + "\\BkPrgRptSave.txt").OrderByDescending((object[] a) => Convert.ToDouble(a[4])));
+                table = Enumerable.ToList<object[]>(ElvaLinPublicClass.SysIO.ReadFileContextToArray(ElvaLinPublicClass.GlobalVariable.Path_Program + "\\BkPrgRptSave.txt").OrderByDescending((object[] a) => Convert.ToDouble(a[4])));
             }
             catch
             {
@@ -219,7 +236,7 @@ namespace obdetia
             // follow the same order.
             string[] array = global::System.Linq.Enumerable.ToArray<string>(global::System.Linq.Enumerable.OrderBy<string, string>(ElvaLinPublicClass.SysIO.GetFiles(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory, new string[]
             {
-                "*.ElvaLin"
+                ".ElvaLin"
             }), (string x) => x));
             // Column 0 holds the file path and column 1 holds the label shown in the dropdown. Row
             // num matches the dropdown item added in the same pass. Each call adds its items to
