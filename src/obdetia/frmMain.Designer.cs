@@ -168,6 +168,14 @@ namespace obdetia
             this.dgv_Data_Training.Columns.Add("Col_Error", "错误记录");
             this.dgv_Data_Training.Columns.Add("Col_Time", "时间");
             this.dgv_Data_Training.Columns.Add("Col_Score", "评分");
+            // Generate fills this grid with the nine-cell rows of the history report; their last
+            // three cells go to hidden columns, as Mono's grid refuses cells past its columns.
+            this.dgv_Data_Training.Columns.Add("Col_Date", "日期");
+            this.dgv_Data_Training.Columns.Add("Col_Book", "课本");
+            this.dgv_Data_Training.Columns.Add("Col_Unit", "章节");
+            this.dgv_Data_Training.Columns["Col_Date"].Visible = false;
+            this.dgv_Data_Training.Columns["Col_Book"].Visible = false;
+            this.dgv_Data_Training.Columns["Col_Unit"].Visible = false;
             this.dgv_Data_Training.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgv_Data_Training.Name = "dgv_Data_Training";
             this.dgv_Data_Training.Visible = false;
