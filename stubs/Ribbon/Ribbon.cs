@@ -161,8 +161,8 @@ namespace System.Windows.Forms
     }
 
     /// <summary>
-    /// The orb's drop-down: menu items first, then recent items, then option items, in the order
-    /// they are added.
+    /// The orb's drop-down. Its menu, recent and option items share the one list, each placed in
+    /// the order it is added.
     /// </summary>
     public class RibbonOrbDropDown : RibbonPopup
     {
