@@ -87,16 +87,14 @@ internal sealed class TestApp : IDisposable
     /// </summary>
     public void Click(string item, string entry = null)
     {
-        RibbonItem ribbonItem = Get<RibbonItem>(item);
-        ToolStripMenuItem menuItem = MenuItems(Get<Ribbon>("ribbon1")).First(i => i.Tag == ribbonItem);
+        ToolStripMenuItem menuItem = MenuItemOf(item);
         (entry == null ? menuItem : menuItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == entry)).PerformClick();
         Application.DoEvents();
     }
 
     public string[] Entries(string item)
     {
-        RibbonItem ribbonItem = Get<RibbonItem>(item);
-        return MenuItems(Get<Ribbon>("ribbon1")).First(i => i.Tag == ribbonItem).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        return MenuItemOf(item).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
     }
 
     public void PickBook(string chapter = null)
@@ -134,6 +132,15 @@ internal sealed class TestApp : IDisposable
         };
         timers.Add(timer);
         timer.Start();
+    }
+
+    /// <summary>
+    /// The menu item that the ribbon shows for the frmMain field of that name.
+    /// </summary>
+    private ToolStripMenuItem MenuItemOf(string item)
+    {
+        RibbonItem ribbonItem = Get<RibbonItem>(item);
+        return MenuItems(Get<Ribbon>("ribbon1")).First(i => i.Tag == ribbonItem);
     }
 
     private static IEnumerable<ToolStripMenuItem> MenuItems(Control control)
