@@ -343,7 +343,8 @@ namespace System.Windows.Forms
     }
 
     /// <summary>
-    /// Fills every strip with its own BackColor, which carries the ribbon's theme colour.
+    /// Fills every strip with its own BackColor, which carries the ribbon's theme colour, and
+    /// draws a checked item on a strip (a check box) pressed: darker, framed in the strip's text colour.
     /// </summary>
     internal class ThemeRenderer : ToolStripSystemRenderer
     {
@@ -352,6 +353,22 @@ namespace System.Windows.Forms
             using (SolidBrush brush = new SolidBrush(e.ToolStrip.BackColor))
             {
                 e.Graphics.FillRectangle(brush, e.AffectedBounds);
+            }
+        }
+
+        protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
+        {
+            base.OnRenderMenuItemBackground(e);
+            ToolStripMenuItem item = e.Item as ToolStripMenuItem;
+            if (item != null && item.Checked && !item.IsOnDropDown)
+            {
+                Rectangle box = new Rectangle(0, 0, item.Width - 1, item.Height - 1);
+                using (SolidBrush fill = new SolidBrush(ControlPaint.Dark(e.ToolStrip.BackColor, 0f)))
+                using (Pen frame = new Pen(e.ToolStrip.ForeColor))
+                {
+                    e.Graphics.FillRectangle(fill, box);
+                    e.Graphics.DrawRectangle(frame, box);
+                }
             }
         }
     }
