@@ -1,5 +1,5 @@
 /* Stand-in for winmm.dll's mciSendString. The sound device is not rebuilt: this plays nothing.
-   It keeps which alias names which file, and answers MCI's error codes as Windows does for a
+   It keeps which aliases are open, and answers MCI's error codes as Windows does for a
    missing file, a taken or unknown alias and an unknown command. Windows' backslashes in a path
    are read as this machine's slashes. */
 #include <string.h>
@@ -14,7 +14,6 @@
 #define LENGTH 1024
 
 static char aliases[SLOTS][LENGTH];
-static char files[SLOTS][LENGTH];
 
 static int find(const char *alias)
 {
@@ -71,7 +70,6 @@ int mciSendString(const char *command, char *returned, unsigned int returnedLeng
         for (int i = 0; i < SLOTS; i++)
             if (!aliases[i][0])
             {
-                strcpy(files[i], name);
                 strcpy(aliases[i], alias);
                 return 0;
             }
