@@ -52,11 +52,11 @@ namespace ElvaLinPublicClass
             {
                 //增加IsNullOrEmpty(fArr[i]) 判断。防止NULL值出现带来无法解析的问题。
                 #region 计算行列数，为数组能够建立内存分配服务。
-                string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Split('\n');
+                string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Replace("\r\n", "\n").Split('\n');
                 int thisS = 0;
                 for (int i = 0; i < fArr.Length; i++)
                 {
-                   if (!String.IsNullOrEmpty(fArr[i]))
+                   if (!String.IsNullOrWhiteSpace(fArr[i]))
                     thisS++;
                 }
                 #endregion
@@ -64,18 +64,19 @@ namespace ElvaLinPublicClass
                 #region 建立多维数组并赋值
 
                 int cI0;
+                int row = 0;
 
-                // The array holds one slot per non-empty line, so its length can be less than the
+                // The array holds one slot per non-blank line, so its length can be less than the
                 // number of split lines.
                 Object[][] Arr = new Object[thisS][];    //行数，列数
 
                 for (cI0 = 0; cI0 < fArr.Length; cI0++)
                 {
-                    // Whitespace-only lines are skipped here, but the count above only skips null
-                    // or zero-length lines.
+                    // Blank and whitespace-only lines are skipped here as in the count above; each
+                    // other line takes the next slot.
                     if (!((fArr[cI0] == null) || (fArr[cI0].Trim().Length < 1)))
                     {
-                        Arr[cI0] = fArr[cI0].Split('\t');
+                        Arr[row++] = fArr[cI0].Split('\t');
                     }
                 }
 
@@ -103,9 +104,8 @@ namespace ElvaLinPublicClass
         /// <returns></returns>
         public static DataTable ReadFileContextToDT(object fileUrl, object Columns, object ColType)
         {
-            // Lines are split on '\n' only, so a file with "\r\n" endings leaves a '\r' at the end
-            // of each line's last cell.
-            string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Split('\n'); //一行行分割文件的内容
+            // "\r\n" endings are taken as '\n', so no '\r' stays at the end of a line's last cell.
+            string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Replace("\r\n", "\n").Split('\n'); //一行行分割文件的内容
             DataTable DT = new DataTable();                                                         //创建一个表格
 
             // Columns and ColType are parallel arrays: entry j of ColType is the type name for
@@ -271,13 +271,13 @@ namespace ElvaLinPublicClass
                         //遍历每行的内容
                         foreach (object mItem in myNewMelrilio[i])
                         {
-                            // Each cell is followed by a tab. The Trim below removes the trailing
-                            // tab, and it also trims everything built so far. For rows {"a","b"}
-                            // and {"c","d"} the result is "a\tb\nc\td\n".
+                            // Each cell is followed by a tab. Only the tab after the row's last cell,
+                            // if it has one, is dropped below, so empty cells keep their place. For
+                            // rows {"a","b"} and {"c","d"} the result is "a\tb\nc\td\n".
                             writedContext += mItem + "\t";
                         }
 
-                        writedContext = writedContext.Trim() + "\n";
+                        writedContext = writedContext.Substring(0, writedContext.Length - Math.Min(1, myNewMelrilio[i].Length)) + "\n";
                     }
                 }
 
@@ -345,12 +345,11 @@ namespace ElvaLinPublicClass
         public static void DeleteFiles(object directory)
         {
             System.IO.DirectoryInfo p = new DirectoryInfo((string)directory);
-            // GetFileSystemInfos returns subfolders as well as files. A subfolder's path is not a
-            // file, so DeleteFile throws on it, and files after it in the list stay.
-            FileSystemInfo[] fsInfo = p.GetFileSystemInfos();
+            // Only files are listed; subfolders and what they hold stay.
+            FileSystemInfo[] fsInfo = p.GetFiles();
             for (int i = 0; i < fsInfo.Length; i++)
             {
-                DeleteFile((object)(directory + @"\" + fsInfo[i].ToString()));
+                DeleteFile((object)(directory + @"\" + fsInfo[i].Name));
             }
 
         }
@@ -475,7 +474,7 @@ namespace ElvaLinPublicClass
                 {
                     lock (result)
                     {
-                        result.Add(dir + @"\" + fInfo.ToString());
+                        result.Add(dir + @"\" + fInfo.Name);
                     }
                 });
             }
@@ -485,15 +484,19 @@ namespace ElvaLinPublicClass
 
             Parallel.ForEach(dics, dInfo =>
                 {
-                    // Each subfolder is visited with the same flag.
-                    TraverseWith(dir + @"\" + dInfo.ToString(), isTraverseDirectory);
+                    // Each subfolder is visited with the same flag, and what it lists is added.
+                    List<string> inner = TraverseWith(dir + @"\" + dInfo.Name, isTraverseDirectory);
+                    lock (result)
+                    {
+                        result.AddRange(inner);
+                    }
                     if (isTraverseDirectory)
                     {
                         lock (result)
                         {
                             // Folder paths are added only when isTraverseDirectory is true; file
                             // paths are always added.
-                            result.Add(dir + @"\" + dInfo.ToString());  //把该文件夹加进来
+                            result.Add(dir + @"\" + dInfo.Name);  //把该文件夹加进来
                         }
                     }
                     // Many parallel subfolder visits reach this point. Only the first to swap t
@@ -505,7 +508,7 @@ namespace ElvaLinPublicClass
                             {
                                 lock (result)
                                 {
-                                    result.Add(dir + @"\" + fInfo.ToString());
+                                    result.Add(dir + @"\" + fInfo.Name);
                                 }
                             }
                         );

@@ -148,7 +148,7 @@ namespace ElvaLinPublicClass
         /// <param name="xlsData">要追加到控件的DataTable</param>
         /// <param name="BeginCol">从第几列开始追加</param>
         /// <returns></returns>
-        public static bool FillDgv_DataTable(object Dgv, object xlsData, int BeginCol = 1)
+        public static bool FillDgv_DataTable(object Dgv, object xlsData, int BeginCol = 0)
         {
             bool flag;
             ReturnMessage = string.Empty;
@@ -159,7 +159,7 @@ namespace ElvaLinPublicClass
             }
             else
             {
-                // The default BeginCol = 1 skips the table's first row.
+                // The default BeginCol = 0 starts at the table's first row.
                 for (int i = BeginCol; i < ((DataTable)xlsData).Rows.Count; i++)
                 {
                     try

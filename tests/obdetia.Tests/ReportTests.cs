@@ -36,10 +36,12 @@ public class ReportTests
         }
     }
 
-    [Fact]
-    public void HistoryReport_ListsRowsByTheFifthCellLargestFirst()
+    [Theory]
+    [InlineData("")]
+    [InlineData("\n \n")]
+    public void HistoryReport_ListsRowsByTheFifthCellLargestFirst(string blankLines)
     {
-        using (TestApp app = new TestApp(History))
+        using (TestApp app = new TestApp(History.Replace("\n", "\n" + blankLines)))
         {
             Assert.False(app.Get<RibbonItem>("RB_History_Generate").Enabled);
             app.Click("RB_History_Report");

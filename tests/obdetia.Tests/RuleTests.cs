@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -71,5 +72,34 @@ public class RuleTests
             app.Call("setDgv_Col5_Calculate");
             Assert.Equal("0", app.Rows()[0][5].ToString());
         }
+    }
+
+    [Fact]
+    public void TableFile_KeepsEmptyCellsAndEveryRowOnItsWayToTheGrid()
+    {
+        string file = Path.GetTempFileName();
+        Assert.True(SysIO.WriteFile(file, new[] { new object[] { "", "书", "" }, new object[] { "cat", "", "猫" } }, false, true));
+        Assert.Equal("\t书\t\ncat\t\t猫\n", File.ReadAllText(file, TestApp.GB2312));
+        DataTable table = SysIO.ReadFileContextToDT(file, new object[] { "a", "b", "c" }, Enumerable.Repeat<object>("System.String", 3).ToArray());
+        DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+        grid.Columns.Add("a", "a");
+        grid.Columns.Add("b", "b");
+        grid.Columns.Add("c", "c");
+        Assert.True(useDataGridView.FillDgv_DataTable(grid, table));
+        Assert.Equal(new object[] { "", "cat" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void Folders_TraverseListsEveryLevelAndDeleteFilesLeavesSubfolders()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "obdetia-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(dir, "sub", "deep"));
+        string[] files = { "a.txt", "sub/b.txt", "sub/deep/c.txt" };
+        Array.ForEach(files, f => File.WriteAllText(Path.Combine(dir, f), f));
+        Assert.Equal(files, SysIO.TraverseWith(dir, false).Select(p => p.Replace('\\', '/').Substring(dir.Length + 1)).OrderBy(p => p));
+        SysIO.DeleteFiles(dir);
+        Assert.Equal(new[] { false, true, true }, files.Select(f => File.Exists(Path.Combine(dir, f))));
+        Directory.Delete(dir, true);
     }
 }
