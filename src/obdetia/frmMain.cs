@@ -225,7 +225,7 @@ namespace obdetia
             this.RB_History_Report.Enabled = History;
             this.RB_Now_Report.Enabled = History;
             this.RB_Training_Help.Enabled = THelp;
-            this.RB_Training_Next.Enabled = false;
+            this.RB_Training_Next.Enabled = TNext;
             this.dgv_Data_Training.Enabled = Begin;
         }
 

@@ -15,7 +15,9 @@ public class PracticeTests
         {
             app.PickBook("Unit1");
             string shownAfterAll = null;
-            app.OnTicks(app.Answer, app.Answer, app.Answer, () => shownAfterAll = app.Text("Lab_Word"), () => app.Click("RB_Stop"));
+            bool nextDuringPractice = false;
+            app.OnTicks(app.Answer, app.Answer, app.Answer, () => shownAfterAll = app.Text("Lab_Word"),
+                () => nextDuringPractice = app.Get<RibbonItem>("RB_Training_Next").Enabled, () => app.Click("RB_Stop"));
             app.Click("RB_Begin");
 
             object[][] rows = app.Rows();
@@ -27,6 +29,8 @@ public class PracticeTests
             Assert.Contains(shownAfterAll, new[] { "apple", "book", "cat" });
             Assert.True(app.Get<RibbonItem>("RB_Begin").Enabled);
             Assert.False(app.Get<RibbonItem>("RB_Stop").Enabled);
+            Assert.True(nextDuringPractice);
+            Assert.False(app.Get<RibbonItem>("RB_Training_Next").Enabled);
 
             Assert.Equal("apple&book&cat", Encrypt.Decrypt(Ini.GetKeyValue(app.BookFile, "Practice", "Words.English", ""), GlobalVariable.MyPass));
             Assert.Equal("苹果&书&猫", Encrypt.Decrypt(Ini.GetKeyValue(app.BookFile, "Practice", "Words.GB2312", ""), GlobalVariable.MyPass));
