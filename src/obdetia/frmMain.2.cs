@@ -54,7 +54,11 @@ namespace obdetia
             // The prompt entry is added last; picking it merges every chapter in the list.
             this.RB_Chapter_Select.Items.Add(new RibbonButton("请选择..."));//默认提示
 
-            // A missing or unreadable cover file is ignored and the previous image stays.
+            // The previous book's cover is released first, so a missing or unreadable cover file
+            // leaves no image instead of the previous book's.
+            Image cover = this.Pic_TextBook.BackgroundImage;
+            this.Pic_TextBook.BackgroundImage = null;
+            if (cover != null) { cover.Dispose(); }
             try//安全地处理图片
             {
                 this.Pic_TextBook.BackgroundImage = Image.FromFile(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory + @"\" + ElvaLinPublicClass.Ini.GetKeyValue(iniFile, "描述", "课本封面", ""));
