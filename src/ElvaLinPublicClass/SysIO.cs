@@ -50,7 +50,7 @@ namespace ElvaLinPublicClass
         {
             try
             {
-                //增加IsNullOrEmpty(fArr[i]) 判断。防止NULL值出现带来无法解析的问题。
+                //增加IsNullOrWhiteSpace(fArr[i]) 判断。防止NULL值出现带来无法解析的问题。
                 #region 计算行列数，为数组能够建立内存分配服务。
                 string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Replace("\r\n", "\n").Split('\n');
                 int thisS = 0;
