@@ -25,11 +25,6 @@ namespace ElvaLinPublicClass
         {
             return items.OrderBy(item => random.Next()).ToArray();
         }
-
-        public T[] YZLX()
-        {
-            return GetDisruptedItems();
-        }
     }
 
     internal static class IEnumerableExtend

@@ -71,22 +71,22 @@ namespace obdetia
             Lab_WordHelp.Visible = RunStop = false;
 
             #region //难度：掌握得分
-            int souce = 0;
+            int masteryScore = 0;
             if (RB_Game_Difficulty.Text == "Level85")
             {
-                souce = 85;
+                masteryScore = 85;
             }
             if (RB_Game_Difficulty.Text == "Level90")
             {
-                souce = 90;
+                masteryScore = 90;
             }
             if (RB_Game_Difficulty.Text == "Level95")
             {
-                souce = 95;
+                masteryScore = 95;
             }
             if (RB_Game_Difficulty.Text == "Level99")
             {
-                souce = 99;
+                masteryScore = 99;
             }
             #endregion
 
@@ -125,9 +125,9 @@ namespace obdetia
                 {
                     // Rows are shuffled before the stable sort, so words with equal scores come up
                     // in varying order.
-                    object[][] wordsMater = (object[][])new ElvaLinPublicClass.ArrItem<object[]>(allWords).YZLX();
+                    object[][] shuffled = new ElvaLinPublicClass.ArrItem<object[]>(allWords).GetDisruptedItems();
                     //cc[2] 得分升序
-                    words2 = wordsMater.OrderBy(cc => Convert.ToInt32(cc[2])).ToArray();
+                    words2 = shuffled.OrderBy(cc => Convert.ToInt32(cc[2])).ToArray();
                 }
                 else
                 {
@@ -139,9 +139,9 @@ namespace obdetia
                 if (words2.Length > 0 && Convert.ToDouble(words2[0][2]) > 0)
                 {
                     // Only filters once the lowest score is above zero, i.e. every word has been
-                    // practiced at least once; with souce 0 (no matching level text) nothing
-                    // passes and practice ends.
-                    words2 = words2.Where(cc => Convert.ToDouble(cc[2]) < souce).ToArray();
+                    // practiced at least once; with masteryScore 0 (no matching level text)
+                    // nothing passes and practice ends.
+                    words2 = words2.Where(cc => Convert.ToDouble(cc[2]) < masteryScore).ToArray();
                 }
 
                 if (words2.Length < 1)

@@ -38,7 +38,7 @@ public class RuleTests
     public void Shuffle_KeepsEveryRow()
     {
         object[][] rows = Enumerable.Range(0, 50).Select(i => new object[] { i }).ToArray();
-        object[][] shuffled = new ArrItem<object[]>(rows).YZLX();
+        object[][] shuffled = new ArrItem<object[]>(rows).GetDisruptedItems();
         Assert.Equal(rows.Length, shuffled.Length);
         Assert.Equal(rows.Select(r => r[0]), shuffled.Select(r => r[0]).OrderBy(i => i));
     }
