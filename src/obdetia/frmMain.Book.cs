@@ -20,10 +20,10 @@ namespace obdetia
             RB_Chapter_Select.Items.Clear();//清除章节
 
             bool ret = false;
-            int jjjj;
-            for (jjjj = 0; jjjj < TextBook.GetLength(0); jjjj++)
+            int row;
+            for (row = 0; row < TextBook.GetLength(0); row++)
             {
-                if (e.Item.Text == TextBook[jjjj, 1])
+                if (e.Item.Text == TextBook[row, 1])
                 {
                     ret = true;
                     break;
@@ -37,9 +37,9 @@ namespace obdetia
             }
 
             RB_Chapter_Select.Enabled = true;
-            // After the loop jjjj still indexes the matched row because break exits before the
+            // After the loop row still indexes the matched row because break exits before the
             // increment; column 0 holds the ini path and column 1 the menu text.
-            iniFile = TextBook[jjjj, 0];//得到新勾选的课本
+            iniFile = TextBook[row, 0];//得到新勾选的课本
 
             // An empty setting still splits into one empty string, so one blank chapter button is
             // added.

@@ -234,28 +234,28 @@ namespace obdetia
         {
             // Files are sorted by full path. The dropdown order and the TextBook row indices then
             // follow the same order.
-            string[] array = global::System.Linq.Enumerable.ToArray<string>(global::System.Linq.Enumerable.OrderBy<string, string>(ElvaLinPublicClass.SysIO.GetFiles(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory, new string[]
+            string[] files = global::System.Linq.Enumerable.ToArray<string>(global::System.Linq.Enumerable.OrderBy<string, string>(ElvaLinPublicClass.SysIO.GetFiles(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory, new string[]
             {
                 ".ElvaLin"
             }), (string x) => x));
-            // Column 0 holds the file path and column 1 holds the label shown in the dropdown. Row
-            // num matches the dropdown item added in the same pass. Each call adds its items to
+            // Column 0 holds the file path and column 1 holds the label shown in the dropdown. Each
+            // row matches the dropdown item added in the same pass. Each call adds its items to
             // the dropdown again.
-            this.TextBook = new string[array.Length, 2];
-            int num = 0;
-            while (num < array.Length)
+            this.TextBook = new string[files.Length, 2];
+            int row = 0;
+            while (row < files.Length)
             {
                 // The label is built from five keys of section "-0-". A missing key gives an empty
                 // string, so that part of the label is left out but the markers stay.
-                string str2 = ElvaLinPublicClass.SysIO.IniReadValue(array[num], "-0-", "-1-", string.Empty);
-                str2 = str2 + ElvaLinPublicClass.SysIO.IniReadValue(array[num], "-0-", "-2-", string.Empty);
-                str2 = str2 + "-5-" + ElvaLinPublicClass.SysIO.IniReadValue(array[num], "-0-", "-3-", string.Empty) + "-6-";
-                str2 = str2 + ElvaLinPublicClass.SysIO.IniReadValue(array[num], "-0-", "-0-", string.Empty);
-                str2 = str2 + "-5-" + ElvaLinPublicClass.SysIO.IniReadValue(array[num], "-0-", "-4-", string.Empty) + "-6-";
-                this.RB_Book_Select.DropDownItems.Add(new RibbonButton(str2));
-                this.TextBook[num, 0] = array[num];
-                this.TextBook[num, 1] = str2;
-                num++;
+                string label = ElvaLinPublicClass.SysIO.IniReadValue(files[row], "-0-", "-1-", string.Empty);
+                label = label + ElvaLinPublicClass.SysIO.IniReadValue(files[row], "-0-", "-2-", string.Empty);
+                label = label + "-5-" + ElvaLinPublicClass.SysIO.IniReadValue(files[row], "-0-", "-3-", string.Empty) + "-6-";
+                label = label + ElvaLinPublicClass.SysIO.IniReadValue(files[row], "-0-", "-0-", string.Empty);
+                label = label + "-5-" + ElvaLinPublicClass.SysIO.IniReadValue(files[row], "-0-", "-4-", string.Empty) + "-6-";
+                this.RB_Book_Select.DropDownItems.Add(new RibbonButton(label));
+                this.TextBook[row, 0] = files[row];
+                this.TextBook[row, 1] = label;
+                row++;
             }
         }
     }
