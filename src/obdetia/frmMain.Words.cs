@@ -18,43 +18,41 @@ namespace obdetia
 		private void Write_PracticeAnalyze()
 		{
 			List<object[]> list = new List<object[]>();
-			int num = 0;
-			while (num < dgv_Data_Training.Rows.Count)
+			int row = 0;
+			while (row < dgv_Data_Training.Rows.Count)
 			{
 				object[] rowValue = new object[9];
 				rowValue[0] = DateTime.Now.ToString(fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1402));
 				rowValue[1] = TextBookName;
 				rowValue[2] = TextUnum;
-				rowValue[3] = dgv_Data_Training.Rows[num].Cells[0].Value;
-				rowValue[4] = dgv_Data_Training.Rows[num].Cells[1].Value;
-				rowValue[5] = dgv_Data_Training.Rows[num].Cells[2].Value;
-				rowValue[6] = dgv_Data_Training.Rows[num].Cells[3].Value;
-				rowValue[7] = dgv_Data_Training.Rows[num].Cells[4].Value;
-				rowValue[8] = dgv_Data_Training.Rows[num].Cells[5].Value;
+				rowValue[3] = dgv_Data_Training.Rows[row].Cells[0].Value;
+				rowValue[4] = dgv_Data_Training.Rows[row].Cells[1].Value;
+				rowValue[5] = dgv_Data_Training.Rows[row].Cells[2].Value;
+				rowValue[6] = dgv_Data_Training.Rows[row].Cells[3].Value;
+				rowValue[7] = dgv_Data_Training.Rows[row].Cells[4].Value;
+				rowValue[8] = dgv_Data_Training.Rows[row].Cells[5].Value;
 				list.Add(rowValue);
-				num++;
+				row++;
 			}
-			object[][] oData = list.ToArray();
-			SysIO.WriteFile(GlobalVariable.Path_Program + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(650), oData, true, true);
+			SysIO.WriteFile(GlobalVariable.Path_Program + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(650), list.ToArray(), true, true);
 		}
 
 		private void PlayWord_Mp3()
 		{
-			string param_SaveMp3Path = string.Empty;
+			string mp3Path = string.Empty;
 			string url = PlaySound_WordHttp + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1450) + Lab_WordHelp.Text;
 			// Nothing is fetched or played unless pronunciation is switched on and a word is
 			// shown.
 			if (RChB_PlayPronunciation.Checked && Lab_WordHelp.Text != string.Empty)
 			{
-				param_SaveMp3Path = GlobalVariable.Path_WordDict_Directory + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(214) + Lab_WordHelp.Text + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1438);
+				mp3Path = GlobalVariable.Path_WordDict_Directory + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(214) + Lab_WordHelp.Text + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1438);
 				// A file already cached for this word is reused and never downloaded again.
-				bool param_IsReWrite = !File.Exists(param_SaveMp3Path);
-				if (param_IsReWrite)
+				if (!File.Exists(mp3Path))
 				{
 					WebClient wc = new WebClient();
 					try
 					{
-						wc.DownloadFile(url, param_SaveMp3Path);
+						wc.DownloadFile(url, mp3Path);
 					}
 					catch
 					{
@@ -69,9 +67,9 @@ namespace obdetia
 				{
 					// Each playback gets a fresh Guid as its alias, so repeated plays do not
 					// clash. The player is disposed straight after Play is called.
-					AudioPlayWindows.AudioPlay AP = new AudioPlayWindows.AudioPlay(new AudioPlayWindows.AudioModel(param_SaveMp3Path, Guid.NewGuid().ToString(), null));
-					AP.Play();
-					AP.Dispose();
+					AudioPlayWindows.AudioPlay player = new AudioPlayWindows.AudioPlay(new AudioPlayWindows.AudioModel(mp3Path, Guid.NewGuid().ToString(), null));
+					player.Play();
+					player.Dispose();
 				}
 				catch
 				{
@@ -84,15 +82,13 @@ namespace obdetia
 		{
 			string path = GlobalVariable.Path_WordDict_Directory + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(214) + Lab_WordHelp.Text + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(220);
 			// PressHelp selects a second stored-explanation file name for the same word.
-			bool num = PressHelp;
-			if (num)
+			if (PressHelp)
 			{
 				path = GlobalVariable.Path_WordDict_Directory + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(214) + Lab_WordHelp.Text + fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(280);
 			}
-			bool flag = !File.Exists(path);
 			// With no stored file, the word is looked up online through a separate browser
 			// control. webBrow_Help is not navigated on this path.
-			if (flag)
+			if (!File.Exists(path))
 			{
 				string url = fSxStKlmqHyEdGRUYu.m4bpguG5abU260W8Ln.iAGT7PZUW(1514) + Lab_WordHelp.Text;
 				webBrow_GetHtml.Navigate(url);
@@ -119,26 +115,21 @@ namespace obdetia
 		private void setDgv_Col2_Add(string word, bool English = true)
 		{
 			int Column = 1;
-			bool English2 = English;
-			bool flag = !English2;
-			if (flag)
+			if (!English)
 			{
 				Column = 0;
 			}
-			bool flag2 = word == null;
-			if (flag2)
+			if (word == null)
 			{
 				return;
 			}
-			bool flag3 = word.ToString() == string.Empty;
-			if (flag3)
+			if (word == string.Empty)
 			{
 				return;
 			}
 			for (int i = 0; i < dgv_Data_Training.Rows.Count; i++)
 			{
-				bool word_Verify = dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim();
-				if (word_Verify)
+				if (dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim())
 				{
 					dgv_Data_Training.Rows[i].Cells[2].Value = System.Convert.ToInt32(dgv_Data_Training.Rows[i].Cells[2].Value.ToString()) + 1;
 					break;
@@ -152,26 +143,21 @@ namespace obdetia
 		private void setDgv_Col3_Add(string word, bool English = true)
 		{
 			int Column = 1;
-			bool English2 = English;
-			bool flag = !English2;
-			if (flag)
+			if (!English)
 			{
 				Column = 0;
 			}
-			bool flag2 = word == null;
-			if (flag2)
+			if (word == null)
 			{
 				return;
 			}
-			bool flag3 = word.ToString() == string.Empty;
-			if (flag3)
+			if (word == string.Empty)
 			{
 				return;
 			}
 			for (int i = 0; i < dgv_Data_Training.Rows.Count; i++)
 			{
-				bool word_Verify = dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim();
-				if (word_Verify)
+				if (dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim())
 				{
 					dgv_Data_Training.Rows[i].Cells[3].Value = System.Convert.ToInt32(dgv_Data_Training.Rows[i].Cells[3].Value.ToString()) + 1;
 					break;
@@ -182,26 +168,21 @@ namespace obdetia
 		private void setDgv_Col4_Add(string word, int timeCount, bool English = true)
 		{
 			int Column = 1;
-			bool English2 = English;
-			bool flag = !English2;
-			if (flag)
+			if (!English)
 			{
 				Column = 0;
 			}
-			bool flag2 = word == null;
-			if (flag2)
+			if (word == null)
 			{
 				return;
 			}
-			bool flag3 = word.ToString() == string.Empty;
-			if (flag3)
+			if (word == string.Empty)
 			{
 				return;
 			}
 			for (int i = 0; i < dgv_Data_Training.Rows.Count; i++)
 			{
-				bool word_Verify = dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim();
-				if (word_Verify)
+				if (dgv_Data_Training.Rows[i].Cells[Column].Value.ToString().Trim() == word.Trim())
 				{
 					double Val = System.Convert.ToDouble(dgv_Data_Training.Rows[i].Cells[4].Value.ToString());
 					// timeCount is in milliseconds and is added as seconds: 1500 ms adds 1.5.
