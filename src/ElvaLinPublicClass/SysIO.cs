@@ -53,30 +53,30 @@ namespace ElvaLinPublicClass
                 //增加IsNullOrWhiteSpace(fArr[i]) 判断。防止NULL值出现带来无法解析的问题。
                 #region 计算行列数，为数组能够建立内存分配服务。
                 string[] fArr = ReadFileContext(fileUrl, true, Encoding.GetEncoding(936)).Replace("\r\n", "\n").Split('\n');
-                int thisS = 0;
+                int rowCount = 0;
                 for (int i = 0; i < fArr.Length; i++)
                 {
                    if (!String.IsNullOrWhiteSpace(fArr[i]))
-                    thisS++;
+                    rowCount++;
                 }
                 #endregion
 
                 #region 建立多维数组并赋值
 
-                int cI0;
+                int index;
                 int row = 0;
 
                 // The array holds one slot per non-blank line, so its length can be less than the
                 // number of split lines.
-                Object[][] Arr = new Object[thisS][];    //行数，列数
+                Object[][] Arr = new Object[rowCount][];    //行数，列数
 
-                for (cI0 = 0; cI0 < fArr.Length; cI0++)
+                for (index = 0; index < fArr.Length; index++)
                 {
                     // Blank and whitespace-only lines are skipped here as in the count above; each
                     // other line takes the next slot.
-                    if (!((fArr[cI0] == null) || (fArr[cI0].Trim().Length < 1)))
+                    if (!((fArr[index] == null) || (fArr[index].Trim().Length < 1)))
                     {
-                        Arr[row++] = fArr[cI0].Split('\t');
+                        Arr[row++] = fArr[index].Split('\t');
                     }
                 }
 
@@ -122,9 +122,9 @@ namespace ElvaLinPublicClass
                 #region 开始为行添加内容，这时候的DataTable有了列，而且是有类型的
                 for (int i = 0; i < fArr.Length; i++)                       //行数
                 {
-                    string eri = (fArr[i]);
+                    string line = fArr[i];
                     // A line of only whitespace counts as empty and adds no row.
-                    if (eri.Trim().Length < 1)                              //空行跳过
+                    if (line.Trim().Length < 1)                              //空行跳过
                     {
                         continue;
                     }
@@ -132,7 +132,7 @@ namespace ElvaLinPublicClass
                     // Each cell string is converted to its column's type. A cell that cannot
                     // convert, or a line with more cells than columns, throws, and the method then
                     // returns null.
-                    DT.Rows.Add(eri.Split('\t'));//为每一行添加内容
+                    DT.Rows.Add(line.Split('\t'));//为每一行添加内容
                 }
                 #endregion
 
@@ -205,7 +205,7 @@ namespace ElvaLinPublicClass
             WriteFile(fileUrl, writedContext, isAppend, Encoding.GetEncoding(936));
         }
 
-        public static bool co(object fileUrl, object DT, bool isAppend = false)
+        public static bool WriteDataTable(object fileUrl, object DT, bool isAppend = false)
         {
 
             string inWhile = String.Empty;       //默认该值为空，每一行的内容都追加到该值中。
@@ -261,15 +261,15 @@ namespace ElvaLinPublicClass
                 #region 将数组Arr的内容写入到writedContext中
 
                 //进行数组状数据的写入
-                Object[][] myNewMelrilio = (Object[][])Arr;
-                for (int i = 0; i < myNewMelrilio.Length; i++)      //读取行
+                Object[][] rows = (Object[][])Arr;
+                for (int i = 0; i < rows.Length; i++)      //读取行
                 {
                     // Null rows are left out, so the line count in the file can be less than the
                     // array length.
-                    if (myNewMelrilio[i] != null)  //当前行不是空。
+                    if (rows[i] != null)  //当前行不是空。
                     {
                         //遍历每行的内容
-                        foreach (object mItem in myNewMelrilio[i])
+                        foreach (object mItem in rows[i])
                         {
                             // Each cell is followed by a tab. Only the tab after the row's last cell,
                             // if it has one, is dropped below, so empty cells keep their place. For
@@ -277,7 +277,7 @@ namespace ElvaLinPublicClass
                             writedContext += mItem + "\t";
                         }
 
-                        writedContext = writedContext.Substring(0, writedContext.Length - Math.Min(1, myNewMelrilio[i].Length)) + "\n";
+                        writedContext = writedContext.Substring(0, writedContext.Length - Math.Min(1, rows[i].Length)) + "\n";
                     }
                 }
 
@@ -349,7 +349,7 @@ namespace ElvaLinPublicClass
             FileSystemInfo[] fsInfo = p.GetFiles();
             for (int i = 0; i < fsInfo.Length; i++)
             {
-                DeleteFile((object)(directory + @"\" + fsInfo[i].Name));
+                DeleteFile(directory + @"\" + fsInfo[i].Name);
             }
 
         }
