@@ -233,7 +233,7 @@ namespace ElvaLinPublicClass
                     var Col = new DataColumn(((DataGridView)dgv).Columns[i].Name);
                     results.Columns.Add(Col);
                 }
-                for (int i = 0; i < ((DataGridViewRowCollection)((DataGridView)dgv).Rows).Count; i++)
+                for (int i = 0; i < ((DataGridView)dgv).Rows.Count; i++)
                 {
                     var Row = results.NewRow();
                     for (int ii = 0; ii < ((DataGridView)dgv).Columns.Count; ii++)
@@ -273,8 +273,8 @@ namespace ElvaLinPublicClass
         /// <param name="isDoubleBuffered">是否开启(Bool)</param>
         public static void SetDoubleBuffered_ListView(ref ListView control, bool isDoubleBuffered = true)
         {
-            Type dgvType = control.GetType();
-            System.Reflection.PropertyInfo pi = dgvType.GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Type controlType = control.GetType();
+            System.Reflection.PropertyInfo pi = controlType.GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             pi.SetValue(control, isDoubleBuffered, null);
         }
 
@@ -285,8 +285,8 @@ namespace ElvaLinPublicClass
         /// <param name="isDoubleBuffered">是否开启(Bool)</param>
         public static void SetDoubleBuffered_Ribbon(ref Ribbon control, bool isDoubleBuffered = true)
         {
-            Type dgvType = control.GetType();
-            System.Reflection.PropertyInfo pi = dgvType.GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Type controlType = control.GetType();
+            System.Reflection.PropertyInfo pi = controlType.GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             pi.SetValue(control, isDoubleBuffered, null);
         }
 
@@ -298,10 +298,10 @@ namespace ElvaLinPublicClass
         {
             // The count is taken once because each RemoveAt shrinks the collection, and index 0 is
             // always removed.
-            int CountCols = ((DataGridView)Dgv).ColumnCount;
+            int CountCols = Dgv.ColumnCount;
             for (var i = 0; i < CountCols; i++)
             {
-                ((DataGridView)Dgv).Columns.RemoveAt(0);
+                Dgv.Columns.RemoveAt(0);
             }
         }
 
