@@ -63,11 +63,11 @@ namespace ElvaLinPublicClass
 			{
 				return d;
 			}
-			string @string = string.Empty;
+			string text = string.Empty;
 			try
 			{
-				@string = obj.ToString();
-				if (@string.Length < 1)
+				text = obj.ToString();
+				if (text.Length < 1)
 				{
 					return d;
 				}
@@ -78,14 +78,14 @@ namespace ElvaLinPublicClass
 			}
 			// Parsing uses the current culture, and text that is not a number throws
 			// FormatException here.
-			d = Convert.ToDouble(@string);
+			d = Convert.ToDouble(text);
 			return d;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string[] ArrayCompare_Difference(object arr1, object arr2)
 		{
-			List<string> @list = new List<string>();
+			List<string> list = new List<string>();
 			string[] source = (string[])arr1;
 			for (int num = 0; num < source.Length; num++)
 			{
@@ -93,10 +93,10 @@ namespace ElvaLinPublicClass
 				// Duplicates in arr1 are kept: {"a","b","a"} minus {"b"} gives {"a","a"}.
 				if (!((IEnumerable<string>)arr2).Contains(text))
 				{
-					@list.Add(text);
+					list.Add(text);
 				}
 			}
-			return @list.ToArray();
+			return list.ToArray();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -104,21 +104,19 @@ namespace ElvaLinPublicClass
 		{
 			// OrderBy is stable, so among equally close values the earlier one wins: {1, 4, 6}
 			// with target 5 returns 4. An empty array throws from First.
-			object result = ((IEnumerable<object>)arr)
+			return ((IEnumerable<object>)arr)
 				.OrderBy(x => Math.Abs(Convert.ToDouble(x) - TargetObject))
 				.First();
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static object[][] Array_Remove(object Arr, int index = 0)
 		{
-			List<object[]> @list = ((IEnumerable<object[]>)Arr).ToList();
+			List<object[]> list = ((IEnumerable<object[]>)Arr).ToList();
 			// An index out of range throws. The list is a copy, so the passed array is left
 			// unchanged.
-			@list.RemoveAt(index);
-			object[][] array = @list.ToArray();
-			return array;
+			list.RemoveAt(index);
+			return list.ToArray();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
