@@ -99,15 +99,4 @@ namespace ElvaLinPublicClass
             return Use_INI.ReadIni(section, key, defaultValue, path);
         }
     }
-
-    /// <summary>
-    /// 配置写入，文件在前的参数顺序，写入 INI 文件。
-    /// </summary>
-    internal class XMLConfig
-    {
-        public static void Write(object path, object section, object key, object value)
-        {
-            Use_INI.WriteIni(section, key, value, path);
-        }
-    }
 }

@@ -220,8 +220,8 @@ namespace obdetia
         {
             string English = string.Empty;
             string GB2312 = string.Empty;
-            string Xml_English = string.Empty;
-            string Xml_GB2312 = string.Empty;
+            string Encrypted_English = string.Empty;
+            string Encrypted_GB2312 = string.Empty;
 
             // Joins both columns with MySplit and no trailing separator, so the English and
             // Chinese lists stay index-aligned; e.g. 3 words give 2 separators each.
@@ -238,12 +238,12 @@ namespace obdetia
             }
 
             //单词
-            Xml_English = English.Encrypt(GlobalVariable.MyPass);
-            XMLConfig.Write(iniFile, "Practice", "Words.English", Xml_English);
+            Encrypted_English = English.Encrypt(GlobalVariable.MyPass);
+            Use_INI.WriteIni("Practice", "Words.English", Encrypted_English, iniFile);
 
             //中文
-            Xml_GB2312 = GB2312.Encrypt(GlobalVariable.MyPass);
-            XMLConfig.Write(iniFile, "Practice", "Words.GB2312", Xml_GB2312);
+            Encrypted_GB2312 = GB2312.Encrypt(GlobalVariable.MyPass);
+            Use_INI.WriteIni("Practice", "Words.GB2312", Encrypted_GB2312, iniFile);
         }
 
         /// <summary>

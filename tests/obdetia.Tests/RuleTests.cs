@@ -13,9 +13,9 @@ public class RuleTests
     {
         string file = Path.GetTempFileName();
         File.WriteAllText(file, "[A]\r\nk1=v1\r\nk2=v2\r\n\r\n[B]\r\nk1=x\r\n", TestApp.GB2312);
-        XMLConfig.Write(file, "B", "k1", "新");
-        XMLConfig.Write(file, "A", "k3", "z");
-        XMLConfig.Write(file, "C", "k", "w");
+        Use_INI.WriteIni("B", "k1", "新", file);
+        Use_INI.WriteIni("A", "k3", "z", file);
+        Use_INI.WriteIni("C", "k", "w", file);
         Assert.Equal(new[] { "v1", "v2", "z", "新", "w" }, new[] { "A|k1", "A|k2", "A|k3", "B|k1", "C|k" }.Select(k => Ini.GetKeyValue(file, k.Split('|')[0], k.Split('|')[1], "?")));
         Assert.Equal("[A]\r\nk1=v1\r\nk2=v2\r\nk3=z\r\n\r\n[B]\r\nk1=新\r\n\r\n[C]\r\nk=w", File.ReadAllText(file, TestApp.GB2312));
         Assert.Equal("default", Ini.GetKeyValue(file, "A", "missing", "default"));
