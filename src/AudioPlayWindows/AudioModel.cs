@@ -1,13 +1,9 @@
 using System;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using System.IO;
 
 using System.Runtime.CompilerServices;
-using System.Runtime.ConstrainedExecution;
-using System.Reflection.Emit;
-using System.Diagnostics.SymbolStore;
 using System.Xml.Serialization;
 namespace AudioPlayWindows
 {

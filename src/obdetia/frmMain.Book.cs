@@ -1,17 +1,12 @@
 using System;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using ElvaLinPublicClass;
-using obdetia;
-using System.Runtime.CompilerServices;
 
 namespace obdetia
 {
     public partial class frmMain:Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-
         /// <summary>
         /// 课本切换工作
         /// </summary>
@@ -83,7 +78,6 @@ namespace obdetia
             this.Lab_TBShow_1.Visible = this.Lab_TBShow_2.Visible = this.Lab_TBShow_3.Visible = this.Lab_TBShow_4.Visible = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// 章节选择
         /// </summary>
