@@ -27,71 +27,69 @@ namespace obdetia
             InitializeComponent();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RBB_Theme_Main_DropDownItemClicked(System.Object sender, System.Windows.Forms.RibbonItemEventArgs e)
         {
             // The item text must match exactly. Any other text leaves the orb style unchanged.
             if (e.Item.Text == "-1-")
             {
-                this.ribbon1.OrbStyle = global::System.Windows.Forms.RibbonOrbStyle.Office_2007;
+                this.ribbon1.OrbStyle = RibbonOrbStyle.Office_2007;
             }
             else
             {
                 if (e.Item.Text == "-2-")
                 {
-                    this.ribbon1.OrbStyle = global::System.Windows.Forms.RibbonOrbStyle.Office_2010;
+                    this.ribbon1.OrbStyle = RibbonOrbStyle.Office_2010;
                     return;
                 }
                 if (e.Item.Text == "-3-")
                 {
-                    this.ribbon1.OrbStyle = global::System.Windows.Forms.RibbonOrbStyle.Office_2013;
+                    this.ribbon1.OrbStyle = RibbonOrbStyle.Office_2013;
                 }
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rb_Theme_Color_DropDownItemClicked(object sender, System.Windows.Forms.RibbonItemEventArgs e)
         {
             // Item texts are matched one by one. Text that matches no entry leaves the theme
             // colour as it was.
             if (e.Item.Text == "-1-")
             {
-                this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Normal;
+                this.ribbon1.ThemeColor = RibbonTheme.Normal;
             }
             else
             {
                 if (e.Item.Text == "-2-")
                 {
-                    this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Blue;
+                    this.ribbon1.ThemeColor = RibbonTheme.Blue;
                 }
                 else
                 {
                     if (e.Item.Text == "-3-")
                     {
-                        this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Black;
+                        this.ribbon1.ThemeColor = RibbonTheme.Black;
                     }
                     else
                     {
                         if (e.Item.Text == "-4-")
                         {
-                            this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Green;
+                            this.ribbon1.ThemeColor = RibbonTheme.Green;
                         }
                         else
                         {
                             if (e.Item.Text == "-5-")
                             {
-                                this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Purple;
+                                this.ribbon1.ThemeColor = RibbonTheme.Purple;
                             }
                             else
                             {
                                 if (e.Item.Text == "-6-")
                                 {
-                                    this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.JellyBelly;
+                                    this.ribbon1.ThemeColor = RibbonTheme.JellyBelly;
                                     return;
                                 }
                                 if (e.Item.Text == "-7-")
                                 {
-                                    this.ribbon1.ThemeColor = global::System.Windows.Forms.RibbonTheme.Halloween;
+                                    this.ribbon1.ThemeColor = RibbonTheme.Halloween;
                                     return;
                                 }
                             }
@@ -101,14 +99,13 @@ namespace obdetia
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RB_Now_Report_Click(object sender, System.EventArgs e)
         {
             // Each click flips both the split container and the report panel, so two clicks
             // restore the first view. The flip happens before the read, so it still takes effect
             // when the file is missing.
             this.splitContainer1.Visible = !this.splitContainer1.Visible;
-            this.panel_PracticeReport.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.panel_PracticeReport.Dock = DockStyle.Fill;
             this.panel_PracticeReport.Visible = !this.panel_PracticeReport.Visible;
             try
             {
@@ -117,11 +114,10 @@ namespace obdetia
             }
             catch
             {
-                global::System.Windows.Forms.MessageBox.Show("找不到历史练习报表！", "路径错误提示", global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+                MessageBox.Show("找不到历史练习报表！", "路径错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RB_History_Report_Click(object sender, System.EventArgs e)
         {
             this.dgv_Show_Data.Rows.Clear();
@@ -135,7 +131,7 @@ namespace obdetia
             }
             catch
             {
-                global::System.Windows.Forms.MessageBox.Show("找不到历史练习报表！", "路径错误提示", global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Exclamation);
+                MessageBox.Show("找不到历史练习报表！", "路径错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             // If the grid could not be filled, the panels stay as they are, so the view does not
@@ -148,7 +144,7 @@ namespace obdetia
             // These two toggles swap the split container and the history panel. A second click on
             // the button swaps them back, but it first reloads the grid.
             this.splitContainer1.Visible = !this.splitContainer1.Visible;
-            this.panel_Show_Data.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.panel_Show_Data.Dock = DockStyle.Fill;
             this.panel_Show_Data.Visible = !this.panel_Show_Data.Visible;
             // Generate is usable only while the history panel is showing, because it reads its
             // rows from dgv_Show_Data.
@@ -162,7 +158,6 @@ namespace obdetia
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RB_History_Generate_Click(object sender, System.EventArgs e)
         {
             this.dgv_Data_Training.Rows.Clear();
@@ -202,19 +197,17 @@ namespace obdetia
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void dgv_Show_Data_RowPostPaint(object sender, global::System.Windows.Forms.DataGridViewRowPostPaintEventArgs e)
+        private void dgv_Show_Data_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             if (this.dgv_Show_Data.RowHeadersVisible)
             {
                 // The header cell is 4 pixels narrower than the header column, which leaves a
                 // small margin. The row number is 1-based, so row index 0 is drawn as "1".
                 Rectangle rectangle = new Rectangle(e.RowBounds.Location.X, e.RowBounds.Location.Y, this.dgv_Show_Data.RowHeadersWidth - 4, e.RowBounds.Height);
-                global::System.Windows.Forms.TextRenderer.DrawText(e.Graphics, System.Convert.ToString(e.RowIndex + 1), this.dgv_Show_Data.RowHeadersDefaultCellStyle.Font, rectangle, Color.Black, global::System.Windows.Forms.TextFormatFlags.VerticalCenter | global::System.Windows.Forms.TextFormatFlags.HorizontalCenter);
+                TextRenderer.DrawText(e.Graphics, System.Convert.ToString(e.RowIndex + 1), this.dgv_Show_Data.RowHeadersDefaultCellStyle.Font, rectangle, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void setEnabled(bool Begin, bool Stop, bool Exit, bool Book, bool Chapter, bool History, bool NowReport, bool THelp, bool TNext)
         {
             this.RB_Begin.Enabled = Begin;
@@ -229,12 +222,11 @@ namespace obdetia
             this.dgv_Data_Training.Enabled = Begin;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GetDir_iniFiles()
         {
             // Files are sorted by full path. The dropdown order and the TextBook row indices then
             // follow the same order.
-            string[] files = global::System.Linq.Enumerable.ToArray<string>(global::System.Linq.Enumerable.OrderBy<string, string>(ElvaLinPublicClass.SysIO.GetFiles(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory, new string[]
+            string[] files = Enumerable.ToArray<string>(Enumerable.OrderBy<string, string>(ElvaLinPublicClass.SysIO.GetFiles(ElvaLinPublicClass.GlobalVariable.Path_TextBook_Directory, new string[]
             {
                 ".ElvaLin"
             }), (string x) => x));
