@@ -208,7 +208,7 @@ namespace ElvaLinPublicClass
         public static bool WriteDataTable(object fileUrl, object DT, bool isAppend = false)
         {
 
-            string inWhile = String.Empty;       //默认该值为空，每一行的内容都追加到该值中。
+            string content = String.Empty;       //默认该值为空，每一行的内容都追加到该值中。
 
             try
             {
@@ -219,7 +219,7 @@ namespace ElvaLinPublicClass
                     // returns false.
                     object[] item = ((DataTable)DT).Rows[i].ItemArray;
 
-                    inWhile += String.Format(@"
+                    content += String.Format(@"
 <<<دMnemonicsنْود
 ""{0}""
 ""{1}""
@@ -232,7 +232,7 @@ namespace ElvaLinPublicClass
 
                 // All rows are built into one string first, so nothing is written if any row
                 // fails.
-                WriteFile(fileUrl, inWhile, isAppend, Encoding.GetEncoding(936));
+                WriteFile(fileUrl, content, isAppend, Encoding.GetEncoding(936));
             }
             catch
             {

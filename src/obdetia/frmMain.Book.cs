@@ -14,19 +14,19 @@ namespace obdetia
         {
             RB_Chapter_Select.Items.Clear();//清除章节
 
-            bool ret = false;
+            bool found = false;
             int row;
             for (row = 0; row < TextBook.GetLength(0); row++)
             {
                 if (e.Item.Text == TextBook[row, 1])
                 {
-                    ret = true;
+                    found = true;
                     break;
                 }
             }
             // An unmatched book text leaves the chapter list already cleared and the previous
             // book's labels unchanged.
-            if (ret == false)
+            if (found == false)
             {
                 return;
             }
