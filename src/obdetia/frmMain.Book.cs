@@ -32,7 +32,7 @@ namespace obdetia
             }
 
             RB_Chapter_Select.Enabled = true;
-            // After the loop row still indexes the matched row because break exits before the
+            // After the loop, row is still the matched row's index because break exits before the
             // increment; column 0 holds the ini path and column 1 the menu text.
             iniFile = TextBook[row, 0];//得到新勾选的课本
 
